@@ -13,13 +13,13 @@ namespace Mesa4_BIOSUpdater
 
         private void OnAppStartup(object sender, StartupEventArgs e)
         {
-            bool isSecondInstance;
+            bool isFirstInstance;
             // The out value is true only when this process created the mutex, so the first branch
             // runs in the first copy.
-            mutex = new Mutex(true, UniqueMutexName, out isSecondInstance);
+            mutex = new Mutex(true, UniqueMutexName, out isFirstInstance);
             eventWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset, UniqueEventName);
 
-            if (isSecondInstance)
+            if (isFirstInstance)
             {
                 Thread thread = new Thread(detectAnInstanceLaunched);
                 thread.IsBackground = true;
