@@ -24,8 +24,7 @@ namespace Mesa4_BIOSUpdater
                 Thread thread = new Thread(detectAnInstanceLaunched);
                 thread.IsBackground = true;
                 thread.Start();
-                MainWindow mw = new MainWindow();
-                mw.Show();
+                new MainWindow().Show();
             }
             else
             {
